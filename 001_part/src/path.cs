@@ -1,0 +1,35 @@
+using UnityEngine;
+using UnityScript.Lang;
+
+[System.Serializable]
+public class path : MonoBehaviour{
+	
+	public path (){
+		rayColor = Color.white;
+		
+	}
+	
+	public Color rayColor ;
+	
+	public Array Waypoints ;
+	
+	
+	/// <summary>
+	/// This is rebuilt on every gizmo draw. GetComponentsInChildren includes this transform, so it
+	/// is skipped.
+	/// </summary>
+	public virtual void OnDrawGizmos (){
+		Gizmos.color = rayColor;
+		Waypoints = new Array();
+		Array children = new Array(transform.GetComponentsInChildren(typeof(Transform)));
+		foreach (Transform path in children){
+			if(path != transform)
+				Waypoints[Waypoints.length] = path;
+		}
+		print(Waypoints.length);
+		
+	}
+
+
+	public virtual void Main (){}
+}

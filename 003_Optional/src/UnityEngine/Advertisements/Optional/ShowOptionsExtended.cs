@@ -1,0 +1,16 @@
+using System;
+using System.CodeDom;
+using UnityEngine;
+using UnityEngine.Advertisements.Optional;
+
+namespace UnityEngine.Advertisements.Optional
+{
+	/// <summary>
+	/// Kept only for the gamerSid property; the attribute points callers to ShowOptions.
+	/// </summary>
+	public class ShowOptionsExtended : ShowOptions
+	{
+		[Obsolete ("Please use gamerSid on ShowOptions instead of ShowOptionsExtended")]
+		public string gamerSid { get; set; }
+	}
+}
