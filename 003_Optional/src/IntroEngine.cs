@@ -27,6 +27,8 @@ public class IntroEngine : MonoBehaviour {
 	private bool slowState = false;
 	public Transform car;
     public Transform train;
+	public IntroEngine1 IntroE1;
+	public IntroEngineCarriage IntroEC;
 	private Transform waypoint;
 	public Transform waypoints;
 	public int WPindexPointer;
