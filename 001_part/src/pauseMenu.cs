@@ -117,6 +117,7 @@ public class pauseMenu : MonoBehaviour{
 				StartCoroutine(Load());
 			}
 			if(GUI.Button(resume_Rect,string.Empty, skin_menu.customStyles[15])){
+					soundcheck = true;
 					Time.timeScale = 1 ;
 					AudioListener.volume =  PlayerPrefs.GetInt("Volume") ;
 					
