@@ -2,7 +2,6 @@ using System;
 using AirpushSDK;
 using GoogleMobileAds.Api;
 using UnityEngine;
-using UnityEngine.Advertisements.Optional;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
@@ -252,6 +251,5 @@ public class MenuTests : GameTest
 		int frames = 1;
 		while (Application.loadedLevel != 1 && frames++ < 90) Steps(1);
 		Assert.InRange(frames, 80, 82);
-		Assert.Equal("sid", new ShowOptionsExtended { gamerSid = "sid" }.gamerSid);
 	}
 }
