@@ -505,8 +505,8 @@ namespace UnityEngine
 			routines.Add(r);
 		}
 
-		static List<MonoBehaviour> Behaviours() =>
-			GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
+		/// <summary>The components of the type on active objects, as they are now.</summary>
+		static List<T> Active<T>() => GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToList();
 
 		static bool Running(MonoBehaviour b) => b && b.enabled && b.started && b.gameObject.activeInHierarchy;
 
@@ -516,18 +516,18 @@ namespace UnityEngine
 		{
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours().Where(b => !b.awoken))
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().Where(b => !b.awoken))
 			{
 				b.awoken = true;
 				b.Call("Awake");
 				if (b.enabled) b.Call("OnEnable");
 			}
-			foreach (MonoBehaviour b in Behaviours().Where(b => b.enabled && !b.started))
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().Where(b => b.enabled && !b.started))
 			{
 				b.started = true;
 				b.Call("Start");
 			}
-			foreach (MonoBehaviour b in Behaviours().Where(b => b.started))
+			foreach (MonoBehaviour b in Active<MonoBehaviour>().Where(b => b.started))
 				if (Running(b)) b.Call("Update");
 			foreach (var i in invokes.Where(i => i.due <= Time.time || !i.owner).ToList())
 			{
@@ -537,9 +537,9 @@ namespace UnityEngine
 			foreach (Routine r in routines.ToList())
 				if (!r.owner) routines.Remove(r);
 				else if (r.Ready) Resume(r);
-			foreach (MonoBehaviour b in Behaviours())
+			foreach (MonoBehaviour b in Active<MonoBehaviour>())
 				if (Running(b)) b.Call("OnGUI");
-			foreach (Rigidbody body in GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Rigidbody>()).ToList())
+			foreach (Rigidbody body in Active<Rigidbody>())
 				body.transform.position += body.velocity * Time.deltaTime;
 			Input.pressed.Clear();
 			GUI.click = null;
