@@ -1,6 +1,6 @@
 // Stand-in for the Google Mobile Ads SDK (GoogleMobileAds.Api): no ad network is reached. Loading and
 // showing log one line; the host finishes pending loads with InterstitialAd.FinishLoading, as the
-// phone's SDK would when an ad arrives.
+// phone's SDK would when an ad arrives or fails to.
 using System;
 using System.Collections.Generic;
 
@@ -19,6 +19,7 @@ namespace GoogleMobileAds.Api
 		static readonly List<InterstitialAd> loading = new List<InterstitialAd>();
 		readonly string adUnitId;
 		public event EventHandler<EventArgs> OnAdLoaded;
+		public event EventHandler<EventArgs> OnAdFailedToLoad;
 
 		public InterstitialAd(string adUnitId) { this.adUnitId = adUnitId; }
 
@@ -30,13 +31,13 @@ namespace GoogleMobileAds.Api
 
 		public void Show() => Console.WriteLine("AdMob: interstitial shown");
 
-		/// <summary>Not in the SDK: the host's signal that every requested ad has arrived.</summary>
-		public static void FinishLoading()
+		/// <summary>Not in the SDK: the host's signal that every requested ad has arrived, or failed.</summary>
+		public static void FinishLoading(bool failed = false)
 		{
 			foreach (InterstitialAd ad in loading.ToArray())
 			{
 				loading.Remove(ad);
-				ad.OnAdLoaded?.Invoke(ad, EventArgs.Empty);
+				(failed ? ad.OnAdFailedToLoad : ad.OnAdLoaded)?.Invoke(ad, EventArgs.Empty);
 			}
 		}
 	}

@@ -219,12 +219,16 @@ public class MenuTests : GameTest
 			if (showFirst) admob.ShowInterstitial();
 			if (hide) admob.HideInterstitial();
 			Assert.Equal("", Output(admob.LoadAdmobIntertitialAd));
-			Assert.Equal(showFirst && !hide, Output(InterstitialAd.FinishLoading).Contains("interstitial shown"));
+			Assert.Equal(showFirst && !hide, Output(() => InterstitialAd.FinishLoading()).Contains("interstitial shown"));
 			return admob;
 		}
 		AdMobCustom cached = Loaded(false, false);
 		Assert.Contains("interstitial shown", Output(cached.ShowInterstitial));
-		Assert.Equal("", Output(cached.ShowInterstitial) + Output(InterstitialAd.FinishLoading));
+		Assert.Equal("", Output(cached.ShowInterstitial) + Output(() => InterstitialAd.FinishLoading()));
+		Assert.Contains("loading interstitial", Output(cached.LoadAdmobIntertitialAd));
+		InterstitialAd.FinishLoading(failed: true);
+		Assert.Contains("loading interstitial", Output(cached.LoadAdmobIntertitialAd));
+		InterstitialAd.FinishLoading(failed: true);
 		Loaded(true, false);
 		Loaded(true, true);
 	}

@@ -43,6 +43,7 @@ public class SceneryTests : GameTest
 		Assert.Equal(30f, right.pivot1.transform.eulerAngles.z, 2);
 		Steps(30);
 		Assert.InRange(left.pivot.transform.eulerAngles.z, 266.9f, 270.1f);
+		Assert.InRange(right.pivot1.transform.eulerAngles.z, 89.9f, 93.1f);
 
 		left.gameObject.SendMessage("OnCollisionEnter", new Collision());
 		right.gameObject.SendMessage("OnCollisionEnter", new Collision());

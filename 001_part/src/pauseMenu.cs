@@ -20,6 +20,8 @@ public class pauseMenu : MonoBehaviour{
 	public GUISkin skin_menu ;
 	
 	public bool soundcheck ;
+	// The time scale when paused, which resuming restores (0.5 inside a slow-motion zone).
+	float resumeTimeScale = 1;
 	
 	public Vector2 mousePos  ;
 	
@@ -50,11 +52,12 @@ public class pauseMenu : MonoBehaviour{
 	if(Input.GetKeyDown(KeyCode.Escape)){
 		soundcheck = !soundcheck;
 		if (!soundcheck){
+			resumeTimeScale = Time.timeScale;
 			Time.timeScale = 0 ;
 			AudioListener.volume = 0 ;
 		}
 		if(soundcheck == check){
-			Time.timeScale = 1.0f ;
+			Time.timeScale = resumeTimeScale ;
 			// The volume is stored as an int, and a missing key gives 0, which keeps sound off.
 			AudioListener.volume =  PlayerPrefs.GetInt("Volume") ;
 		}
@@ -118,7 +121,7 @@ public class pauseMenu : MonoBehaviour{
 			}
 			if(GUI.Button(resume_Rect,string.Empty, skin_menu.customStyles[15])){
 					soundcheck = true;
-					Time.timeScale = 1 ;
+					Time.timeScale = resumeTimeScale ;
 					AudioListener.volume =  PlayerPrefs.GetInt("Volume") ;
 					
 			}

@@ -41,6 +41,7 @@ public class AdMobCustom : MonoBehaviour
 		admobInterstitial.LoadAd (request);
 
 		admobInterstitial.OnAdLoaded += (sender , args) => {
+			admobInterstitialLoading = false;
 		
 			// A pending show request takes priority over caching. The ad is shown at once and both
 			// flags are cleared.
@@ -54,6 +55,10 @@ public class AdMobCustom : MonoBehaviour
 			{
 				admobInterstitialLoaded = true;
 			}
+		};
+
+		admobInterstitial.OnAdFailedToLoad += (sender , args) => {
+			admobInterstitialLoading = false;
 		};
 	}
 

@@ -21,7 +21,7 @@ public class gyroCam : MonoBehaviour {
 
 			if (Screen.orientation == ScreenOrientation.LandscapeRight)
 				{
-					gameObj.transform.eulerAngles = new Vector3 (90f, transform.rotation.y, 0);
+					gameObj.transform.eulerAngles = new Vector3 (90f, transform.eulerAngles.y, 0);
 				} 
 				else if (Screen.orientation == ScreenOrientation.LandscapeLeft)
 				 {
