@@ -10,7 +10,7 @@ public class RightBarrierHinge : MonoBehaviour{
 	
 	public virtual void Update (){
 		var check = true;
-		if((pivot1.transform.eulerAngles.z < 90) || (pivot1.transform.eulerAngles.z == 0))
+		if(pivot1.transform.eulerAngles.z < 90)
 			if(BarrierControlCollider.closeBarrier == check)
 				pivot1.transform.Rotate(Vector3.forward,Time.deltaTime * 30);
 	}
