@@ -9,11 +9,10 @@ public class LeftBarrierHinge : MonoBehaviour{
 	}
 	
 	public virtual void Update (){
-		var check = true;
 		// Starting from 0, this turns 30 degrees per second down through 359 until z reaches 270,
 		// so the swing takes about 3 seconds.
 		if((pivot.transform.eulerAngles.z > 270) || (pivot.transform.eulerAngles.z == 0))
-			if(BarrierControlCollider.closeBarrier == check)
+			if(BarrierControlCollider.closeBarrier)
 				pivot.transform.Rotate(-Vector3.forward, Time.deltaTime*30);
 	}
 	

@@ -9,9 +9,8 @@ public class RightBarrierHinge : MonoBehaviour{
 	
 	
 	public virtual void Update (){
-		var check = true;
 		if(pivot1.transform.eulerAngles.z < 90)
-			if(BarrierControlCollider.closeBarrier == check)
+			if(BarrierControlCollider.closeBarrier)
 				pivot1.transform.Rotate(Vector3.forward,Time.deltaTime * 30);
 	}
 	/// <summary>

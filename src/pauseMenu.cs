@@ -44,7 +44,6 @@ public class pauseMenu : MonoBehaviour{
 	}
 	
 	public virtual void Update (){
-		var check = true;
 		
 		
 	// Escape toggles pause. OnGUI treats timeScale 0 as paused, so the flag and time must change
@@ -56,7 +55,7 @@ public class pauseMenu : MonoBehaviour{
 			Time.timeScale = 0 ;
 			AudioListener.volume = 0 ;
 		}
-		if(soundcheck == check){
+		if(soundcheck){
 			Time.timeScale = resumeTimeScale ;
 			// The volume is stored as an int, and a missing key gives 0, which keeps sound off.
 			AudioListener.volume =  PlayerPrefs.GetInt("Volume") ;
