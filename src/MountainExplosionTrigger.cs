@@ -9,20 +9,20 @@ public class MountainExplosionTrigger : MonoBehaviour{
 	/// This is static so RockScript can read it without a reference. Start clears it on load.
 	/// </summary>
 	[System.NonSerialized]
-	public static bool check ;
+	public static bool exploded ;
 	public GameObject  rock  ;
 	
 	
 	public virtual void Start (){
 		MountainExplosion1.active=false;	
-		check=false;
+		exploded=false;
 		
 	}	
 	public virtual void Update (){}
 	
 	public virtual void OnTriggerEnter (Collider col){
 		MountainExplosion1.active=true;	
-		check=true;
+		exploded=true;
 	}
 	
 

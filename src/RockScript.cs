@@ -16,7 +16,7 @@ public class RockScript : MonoBehaviour{
 	public virtual void Update (){
 		
 		// OneTime goes to 2 after the first pass, so this runs only once.
-		if(MountainExplosionTrigger.check && OneTime == 1)
+		if(MountainExplosionTrigger.exploded && OneTime == 1)
 		{
 			this.gameObject.AddComponent(typeof(Rigidbody));
 			// This is not normalized, so a farther rock gets a larger push.

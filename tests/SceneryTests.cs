@@ -62,18 +62,18 @@ public class SceneryTests : GameTest
 		trigger.MountainExplosion1 = new GameObject("MountainExplosion1").transform;
 		RockScript rock = Add<RockScript>("rock", new Vector3(0, 10, 0));
 		rock.car = new GameObject("car").transform;
-		MountainExplosionTrigger.check = true;
+		MountainExplosionTrigger.exploded = true;
 		Steps(1);
-		Assert.False(MountainExplosionTrigger.check || trigger.MountainExplosion1.gameObject.activeSelf);
+		Assert.False(MountainExplosionTrigger.exploded || trigger.MountainExplosion1.gameObject.activeSelf);
 		Assert.Null(rock.rigidbody);
 
 		Enter(trigger);
-		Assert.True(MountainExplosionTrigger.check && trigger.MountainExplosion1.gameObject.activeSelf);
+		Assert.True(MountainExplosionTrigger.exploded && trigger.MountainExplosion1.gameObject.activeSelf);
 		Steps(3);
 		Assert.Single(rock.transform.GetComponentsInChildren(typeof(Rigidbody)));
 		Vector3 push = new Vector3(0, -10, 80) * (7 * 0.02f / 0.3f);
 		Assert.InRange(Vector3.Distance(rock.rigidbody.velocity, push), 0, 0.001f);
-		MountainExplosionTrigger.check = false;
+		MountainExplosionTrigger.exploded = false;
 	}
 
 	[Fact]
