@@ -51,7 +51,7 @@ public class MainMenu : MonoBehaviour {
 		}
 		else
 		{
-			AudioListener.volume=(float)PlayerPrefs.GetInt("Volume");
+			AudioListener.volume=PlayerPrefs.GetInt("Volume");
 		
 		}
 
@@ -226,7 +226,7 @@ public class MainMenu : MonoBehaviour {
 	public void noquit ()
 	{
 		quitmenu=false;
-		AudioListener.volume=(float)PlayerPrefs.GetInt("Volume");
+		AudioListener.volume=PlayerPrefs.GetInt("Volume");
 		quitPanel.SetActive(false);
 		menuPanel.SetActive(true);
 	}

@@ -54,7 +54,7 @@ public class PluginTest : MonoBehaviour {
             //If there is, set the loading bars fill to the async's progress value. 
             //async.progress is a normalized float between 0 and 1. 
             loadingBar.fillAmount = async.progress;
-            progress.text = (Mathf.RoundToInt(async.progress*100)+"%").ToString();
+            progress.text = Mathf.RoundToInt(async.progress*100)+"%";
 
         }
 

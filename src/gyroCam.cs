@@ -7,7 +7,7 @@ public class gyroCam : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		AudioListener.volume=(float)PlayerPrefs.GetInt("Volume");
+		AudioListener.volume=PlayerPrefs.GetInt("Volume");
 		// The camera is placed under a new "camParent" at the same position, which keeps the old
 		// parent above it. The base rotation goes on the parent, and the gyro drives only the
 		// local rotation.
@@ -43,8 +43,7 @@ public class gyroCam : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		Quaternion rot= Input.gyro.attitude * rotFix;
-		transform.localRotation= rot;
+		transform.localRotation= Input.gyro.attitude * rotFix;
 		Debug.Log(Input.gyro.attitude);
 	}
 

@@ -18,8 +18,7 @@ public class speedText : MonoBehaviour{
 			speed = -1;
 		
 		// For example, a currentSpeed of 20 alternates between showing 100 and 99.
-		string x = string.Format("{000}", Mathf.Round (IntroEngine.currentSpeed*5)+speed);
-		((TextMesh)GetComponent(typeof(TextMesh))).text = x;
+		((TextMesh)GetComponent(typeof(TextMesh))).text = string.Format("{000}", Mathf.Round (IntroEngine.currentSpeed*5)+speed);
 	}
 	
 	
