@@ -36,8 +36,7 @@ public class pauseMenu : MonoBehaviour{
 	
 	public virtual void Start (){
 		
-		// -1 keeps the screen from sleeping during play.
-		Screen.sleepTimeout = (-1);
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Menu and restart load a scene while paused, so time must be set back to running here.
 		Time.timeScale = 1 ;
 		
