@@ -22,9 +22,9 @@ public class path : MonoBehaviour{
 		Gizmos.color = rayColor;
 		Waypoints = new Array();
 		Array children = new Array(transform.GetComponentsInChildren(typeof(Transform)));
-		foreach (Transform path in children){
-			if(path != transform)
-				Waypoints[Waypoints.length] = path;
+		foreach (Transform child in children){
+			if(child != transform)
+				Waypoints[Waypoints.length] = child;
 		}
 		print(Waypoints.length);
 		
