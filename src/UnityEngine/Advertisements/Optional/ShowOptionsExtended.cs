@@ -1,7 +1,5 @@
 using System;
-using System.CodeDom;
 using UnityEngine;
-using UnityEngine.Advertisements.Optional;
 
 namespace UnityEngine.Advertisements.Optional
 {
